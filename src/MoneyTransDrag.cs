@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// An item loaded into the cash van: once placed it is hidden, and the next item unlocks or, after
+/// the last, the gate is armed again so that the next press closes it.
+/// </summary>
+public class MoneyTransDrag : DragItem
+{
+	protected override void Placed()
+	{
+		gameObject.SetActive(false);
+		GameObject controller = GameObject.Find("Controller");
+		if (IsLast(controller.GetComponent<MoneyTrans>().Drag))
+		{
+			controller.SendMessage("TrolComp");
+		}
+		else
+		{
+			controller.GetComponent<MoneyTrans>().AddDrag();
+		}
+	}
+}
