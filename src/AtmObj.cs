@@ -24,12 +24,19 @@ public class AtmObj : MonoBehaviour
             GameObject.Find("TaskSounds").transform.GetChild(Random.Range(0, 4)).gameObject.GetComponent<AudioSource>().Play();
             // While more than one customer is counted, one is taken off and the bank view checks
             // the next; at one, the first queued customer's token is shown and that customer's
-            // button is enabled.
+            // button is enabled, or the round ends when nobody is queued.
             if (GameObject.Find("ControllerBank").GetComponent<BankObj>().CustomerCounter != 1)
             {
                 GameObject.Find("ControllerBank").GetComponent<BankObj>().CustomerCounter--;
                 GameObject.Find("tk2dCameraBnk").transform.localPosition = new Vector3(0, 0, -10);
                 GameObject.Find("ControllerBank").GetComponent<BankObj>().CustomerCheck();
+            }
+            // When nobody is still to come and the queue is empty, the bank camera is turned off
+            // and the next level loads at once.
+            else if (GameObject.Find("WaitTrig").GetComponent<WaitTrig>().CustomerSeries[0] == null && GameObject.Find("WaitTrig").GetComponent<WaitTrig>().CustomerSeries[1] == null && GameObject.Find("WaitTrig").GetComponent<WaitTrig>().CustomerSeries[2] == null)
+            {
+                GameObject.Find("tk2dCameraBnk").SetActive(false);
+                Invoke("delaying", 0f);
             }
             else
             {              
@@ -43,13 +50,6 @@ public class AtmObj : MonoBehaviour
             }
             GameObject.Find("ControllerBank").transform.localPosition = new Vector3(0, 0, 0);
             GameObject.Find("Controller").transform.localPosition = new Vector3(50, 50, 50);
-            // When the queue is empty the bank camera is turned off and the next level loads at
-            // once.
-            if (GameObject.Find("WaitTrig").GetComponent<WaitTrig>().CustomerSeries[0] == null && GameObject.Find("WaitTrig").GetComponent<WaitTrig>().CustomerSeries[1] == null && GameObject.Find("WaitTrig").GetComponent<WaitTrig>().CustomerSeries[2] == null)
-            {
-                GameObject.Find("tk2dCameraBnk").SetActive(false);
-                Invoke("delaying", 0f);
-            }
         }
     }
 

@@ -836,13 +836,22 @@ public class BankObj : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The ATM customer's arrival: the bank is kept, as CounterTrig keeps it for the counter's
+	/// services, while the cash machine level runs.
+	/// </summary>
 	private void OnAtm()
 	{
+		this.WalkerToChange();
+		GameObject.Find("ControllerBank").transform.parent = null;
+		DontDestroyOnLoad(GameObject.Find("ControllerBank"));
+		Application.LoadLevel("9Atm");
 	}
 
 	/// <summary>
-	/// The ATM flow sends the customer to x 21.58 with the camera at 6.56. It has no seat callback,
-	/// so neither CustomerCounter nor CustomerCheck is touched here.
+	/// The ATM flow sends the customer to x 21.58 with the camera at 6.56, where OnAtm loads the
+	/// cash machine. It has no seat callback, so neither CustomerCounter nor CustomerCheck is
+	/// touched here.
 	/// </summary>
 	private void OnAtmComp()
 	{
@@ -862,7 +871,7 @@ public class BankObj : MonoBehaviour
 			"easetype",
 			iTween.EaseType.linear,
 			"oncomplete",
-			"WalkerToChange",
+			"OnAtm",
 			"oncompletetarget",
 			base.gameObject
 		}));

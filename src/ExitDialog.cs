@@ -39,10 +39,13 @@ public class ExitDialog : MonoBehaviour {
 		exitcheck = true;
 	}
 	/// <summary>
-	/// Hides the dialog but, unlike BtnNo, leaves the menu buttons disabled.
+	/// Opens the store page to rate the game and hides the dialog but, unlike BtnNo, leaves the menu
+	/// buttons disabled.
 	/// </summary>
 	void BtnRate()
 	{
+		PlayerPrefs.SetInt("rated", 1);
+		Application.OpenURL("market://details?id=" + Application.identifier);
 		GameManager.Instance.b_ExitDialogEnable = false;
 		iTween.MoveTo(gameObject, iTween.Hash("position",new Vector3(10.0f,0.0f,0.0f),"easeType", iTween.EaseType.easeOutQuad, "time",0.3f ,"oncomplete", "" ,"oncompletetarget", gameObject));	
 	}

@@ -6,6 +6,8 @@ using UnityEngine.Networking;
 
 public class LoadImage : MonoBehaviour {
 
+    // The address the three requests share; a scene points it at its own server.
+    public string ServerAddress = "http://203.0.113.10";
     private string WebUrl;
     private Texture2D tex;
     private WWW Link;
@@ -27,7 +29,7 @@ public class LoadImage : MonoBehaviour {
         // held before.
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            WebUrl = "http://203.0.113.10/unity-ads/api/getAdImg?id=7";
+            WebUrl = ServerAddress + "/unity-ads/api/getAdImg?id=7";
             // The 4x4 size is only a starting point; LoadImageIntoTexture resizes the texture to
             // the downloaded image.
             tex = new Texture2D(4, 4, TextureFormat.DXT1, false);
@@ -44,7 +46,7 @@ public class LoadImage : MonoBehaviour {
 
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            UnityWebRequest www = UnityWebRequest.Get("http://203.0.113.10/unity-ads/api/getAdPs?id=7");
+            UnityWebRequest www = UnityWebRequest.Get(ServerAddress + "/unity-ads/api/getAdPs?id=7");
             yield return www.SendWebRequest();
 
             if (www.isNetworkError || www.isHttpError)
@@ -69,7 +71,7 @@ public class LoadImage : MonoBehaviour {
 
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            UnityWebRequest www = UnityWebRequest.Get("http://203.0.113.10/unity-ads/api/getAdStatus?id=7");
+            UnityWebRequest www = UnityWebRequest.Get(ServerAddress + "/unity-ads/api/getAdStatus?id=7");
             yield return www.SendWebRequest();
 
             if (www.isNetworkError || www.isHttpError)

@@ -63,7 +63,7 @@ public class MeasuringObj : MonoBehaviour {
 	}
 
 	public void chalk(){
-		GameObject.Find("Indicators").transform.GetChild(0).gameObject.SetActive(false);
+		GameObject.Find("Indicators").transform.GetChild(1).gameObject.SetActive(false);
 		iTween.MoveTo(GameObject.Find("Pchalk"),iTween.Hash("x",1.52124f,"y",-2.06f,"speed",2.1f,"Delay",0,"islocal",true,"easetype",iTween.EaseType.linear));
 		GameObject.Find("ChalkSound").GetComponent<AudioSource>().Play();
 		StartCoroutine(ChalkMark());

@@ -116,6 +116,19 @@ public class TruckMiniObj : MonoBehaviour {
 		Application.LoadLevel(2);
 	}
 
+	/// <summary>
+	/// The rate box's buttons: rate opens the store page first; both close the box and enable Next.
+	/// </summary>
+	void rate(){
+		PlayerPrefs.SetInt("rated", 1);
+		Application.OpenURL("market://details?id=" + Application.identifier);
+		later();
+	}
+	void later(){
+		rateUsBox.SetActive(false);
+		nextButton.GetComponent<tk2dButton>().enabled = true;
+	}
+
 	void showRateUs(){
 		// Counts every prompt opportunity, online or not, and saves it immediately.
 		GameManager.Instance.currentaddnumber ++; 

@@ -33,6 +33,8 @@ public class mainmenu : MonoBehaviour {
 
 	public void OnRateUs()
 	{
+		PlayerPrefs.SetInt("rated", 1);
+		Application.OpenURL("market://details?id=" + Application.identifier);
 	}
 
 	public void okBtn()
