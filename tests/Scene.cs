@@ -65,4 +65,40 @@ public abstract class SceneTest
 		zone.tag = "Target";
 		return zone;
 	}
+
+	// The bank hall of level "5Bank": ControllerBank with BankObj and, under it so they travel with
+	// it, the customers, tokens, waiting area, counter and service buttons. A disabled BankObj
+	// stands for a bank whose round is already under way.
+	protected static BankObj Bank(bool started = true)
+	{
+		GameObject bank = Make("ControllerBank");
+		BankObj bankObj = bank.AddComponent<BankObj>();
+		bankObj.enabled = started;
+		bankObj.tokenShow = Make("TokenShow", bank).AddComponent<tk2dTextMesh>();
+		bankObj.Waitcol = Make("WaitTrig", bank);
+		bankObj.Waitcol.AddComponent<WaitTrig>();
+		Make("CounterTrig", bank).AddComponent<CounterTrig>();
+		Make("Tokens", bank);
+		GameObject customers = Make("Customers", bank);
+		string[] names = { "JOHN", "LEAH", "SARA", "ADAM" };
+		for (int i = 0; i < names.Length; i++)
+		{
+			GameObject customer = Button(names[i], bank, "CutomerBtnHandle", false, customers);
+			customer.tag = "Cust";
+			Make("Number", Make("Token", customer)).AddComponent<tk2dTextMesh>().text = "0" + (i + 1);
+			Make("Arrow", customer, false);
+			Make("Walker", customer, false);
+			customer.SetActive(false);
+		}
+		GameObject buttons = Make("SelectionButtons", bank);
+		foreach (string service in new[] { "AccountOpening", "CardCollection", "BillPay", "OnAtmComp" })
+		{
+			Button(service, bank, service, false, buttons).AddComponent<ScaleBtnEffect>();
+		}
+		return bankObj;
+	}
+
+	protected static GameObject Customer(int index) { return Find("Customers").transform.GetChild(index).gameObject; }
+
+	protected static string TokenOf(GameObject customer) { return customer.transform.GetChild(0).GetChild(0).GetComponent<tk2dTextMesh>().text; }
 }
