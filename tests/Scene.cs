@@ -41,7 +41,7 @@ public abstract class SceneTest
 	{
 		for (float t = 0f; !condition(); t += Player.Step)
 		{
-			Assert.True(t < seconds, "timed out");
+			Assert.True(t < seconds, "timed out at " + Time.time);
 			Player.Frame();
 		}
 	}
