@@ -24,4 +24,4 @@ Console.WriteLine("Play button at " + play.transform.localPosition + ", scale " 
 Console.WriteLine("Tapping Play");
 Player.Tap(play);
 Player.Run(0.1f);
-Console.WriteLine("Level loaded: " + Application.loadedLevel);
+Console.WriteLine("Level loaded after Play: " + Application.loadedLevel);
