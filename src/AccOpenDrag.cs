@@ -8,14 +8,10 @@ public class AccOpenDrag : DragItem
 {
 	protected override void Placed()
 	{
-		gameObject.SetActive(false);
 		GameObject controller = GameObject.Find("Controller");
 		GameObject[] drag = controller.GetComponent<AccOpen>() != null ? controller.GetComponent<AccOpen>().Drag
 			: controller.GetComponent<DebitCardCol>() != null ? controller.GetComponent<DebitCardCol>().Drag
 			: controller.GetComponent<BillUtility>().Drag;
-		if (!IsLast(drag))
-		{
-			controller.SendMessage("AddDrag");
-		}
+		HideThen(drag, () => { });
 	}
 }

@@ -8,15 +8,6 @@ public class BriefCaseDrag : DragItem
 {
 	protected override void Placed()
 	{
-		gameObject.SetActive(false);
-		BriefcaseMini controller = GameObject.Find("Controller").GetComponent<BriefcaseMini>();
-		if (IsLast(controller.Drag))
-		{
-			BriefcaseMini.next = true;
-		}
-		else
-		{
-			controller.AddDrag();
-		}
+		HideThen(GameObject.Find("Controller").GetComponent<BriefcaseMini>().Drag, () => BriefcaseMini.next = true);
 	}
 }

@@ -8,15 +8,6 @@ public class CameraDrag : DragItem
 {
 	protected override void Placed()
 	{
-		gameObject.SetActive(false);
-		CameraObj controller = GameObject.Find("Controller").GetComponent<CameraObj>();
-		if (IsLast(controller.Drag))
-		{
-			CameraObj.next = true;
-		}
-		else
-		{
-			controller.AddDrag();
-		}
+		HideThen(GameObject.Find("Controller").GetComponent<CameraObj>().Drag, () => CameraObj.next = true);
 	}
 }

@@ -26,10 +26,19 @@ public abstract class DragItem : MonoBehaviour
 	protected abstract void Placed();
 
 	/// <summary>
-	/// The last entry of a controller's Drag ends its task; any other unlocks the next entry.
+	/// Hides the placed item. The last entry of the controller's Drag ends its task; any other has
+	/// the controller unlock the next entry.
 	/// </summary>
-	protected bool IsLast(GameObject[] drag)
+	protected void HideThen(GameObject[] drag, System.Action last)
 	{
-		return drag[drag.Length - 1] == gameObject;
+		gameObject.SetActive(false);
+		if (drag[drag.Length - 1] == gameObject)
+		{
+			last();
+		}
+		else
+		{
+			GameObject.Find("Controller").SendMessage("AddDrag");
+		}
 	}
 }

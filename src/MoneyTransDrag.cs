@@ -8,15 +8,6 @@ public class MoneyTransDrag : DragItem
 {
 	protected override void Placed()
 	{
-		gameObject.SetActive(false);
-		GameObject controller = GameObject.Find("Controller");
-		if (IsLast(controller.GetComponent<MoneyTrans>().Drag))
-		{
-			controller.SendMessage("TrolComp");
-		}
-		else
-		{
-			controller.GetComponent<MoneyTrans>().AddDrag();
-		}
+		HideThen(GameObject.Find("Controller").GetComponent<MoneyTrans>().Drag, () => GameObject.Find("Controller").SendMessage("TrolComp"));
 	}
 }
