@@ -35,9 +35,17 @@ public class LoadImage : MonoBehaviour {
             tex = new Texture2D(4, 4, TextureFormat.DXT1, false);
             Link = new WWW(WebUrl);
             yield return Link;
-            Link.LoadImageIntoTexture(tex);
-            GameManager.Instance.texture = tex;
-            Analytics.LogEvent("Image is Loaded", "Image is Loaded", 1f);
+            if (!string.IsNullOrEmpty(Link.error))
+            {
+                Debug.Log(Link.error);
+            }
+            else
+            {
+                Link.LoadImageIntoTexture(tex);
+                GameManager.Instance.texture = tex;
+                Analytics.LogEvent("Image is Loaded", "Image is Loaded", 1f);
+            }
+            Link.Dispose();
         }
     }
 
@@ -62,6 +70,7 @@ public class LoadImage : MonoBehaviour {
                 // Or retrieve results as binary data
                 byte[] results = www.downloadHandler.data;
             }
+            www.Dispose();
         }
 
     }
@@ -87,6 +96,7 @@ public class LoadImage : MonoBehaviour {
                 // Or retrieve results as binary data
                 byte[] results = www.downloadHandler.data;
             }
+            www.Dispose();
         }
     }
 

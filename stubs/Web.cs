@@ -24,6 +24,8 @@ namespace UnityEngine
 		{
 			if (request.error == null) texture.data = request.downloadHandler.data;
 		}
+
+		public void Dispose() { request.Dispose(); }
 	}
 }
 
@@ -61,6 +63,9 @@ namespace UnityEngine.Networking
 			}
 			return new UnityWebRequestAsyncOperation();
 		}
+
+		// The response is read whole and released as the request is sent, so nothing is left to release.
+		public void Dispose() { }
 	}
 
 	public class UnityWebRequestAsyncOperation { }
