@@ -22,7 +22,7 @@ public class BoltRotate : MonoBehaviour {
 	void Animcomp()
 	{
 		iTween.Pause (this.gameObject);
-		this.gameObject.transform.localRotation = Quaternion.Euler(0,0,(float)57.3);
+		this.gameObject.transform.localRotation = Quaternion.Euler(0,0,57.3f);
 		this.gameObject.transform.parent.gameObject.GetComponent<tk2dSpriteAnimator>().Stop();
 		// countDri is incremented before this component is added, so after the third tap the else
 		// branch runs.
