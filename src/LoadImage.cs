@@ -67,8 +67,6 @@ public class LoadImage : MonoBehaviour {
                 GameManager.Instance.link = www.downloadHandler.text;
                 Debug.Log(www.downloadHandler.text);
                 Analytics.LogEvent("The Game Link is ",GameManager.Instance.link ,1f);
-                // Or retrieve results as binary data
-                byte[] results = www.downloadHandler.data;
             }
             www.Dispose();
         }
@@ -92,9 +90,6 @@ public class LoadImage : MonoBehaviour {
                 Debug.Log(www.downloadHandler.text);
                 // The status is kept as the raw response text, not converted to a bool.
                 GameManager.Instance.boolyesno = www.downloadHandler.text;
-
-                // Or retrieve results as binary data
-                byte[] results = www.downloadHandler.data;
             }
             www.Dispose();
         }
