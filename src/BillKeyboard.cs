@@ -11,7 +11,6 @@ public class BillKeyboard : MonoBehaviour
 {
 	string space;
     string Bspace;
-	string name;
     string Finalname;
 	public GameObject namedata;
 	public GameObject BillNoData;
@@ -44,8 +43,7 @@ public class BillKeyboard : MonoBehaviour
 				// Appends only while the buffer is under 13 characters, so entries stop at 13.
 				if(GameManager.Instance.concatName.Length < 13)
 				{
-					name = transform.gameObject.transform.name;
-					GameManager.Instance.concatName = GameManager.Instance.concatName+name;
+					GameManager.Instance.concatName = GameManager.Instance.concatName+transform.gameObject.transform.name;
 					GameObject.Find("Name").GetComponent<tk2dTextMesh>().text = GameManager.Instance.concatName;
 				}
 
@@ -54,8 +52,7 @@ public class BillKeyboard : MonoBehaviour
 			{
 				if(GameManager.Instance.concatName.Length < 13)
 				{
-					name = transform.gameObject.transform.name;
-					GameManager.Instance.concatName = GameManager.Instance.concatName+name;
+					GameManager.Instance.concatName = GameManager.Instance.concatName+transform.gameObject.transform.name;
 					GameObject.Find("UBillNo").GetComponent<tk2dTextMesh>().text = GameManager.Instance.concatName;
 				}
 
@@ -64,8 +61,7 @@ public class BillKeyboard : MonoBehaviour
 			{
 				if(GameManager.Instance.concatName.Length < 13)
 				{
-					name = transform.gameObject.transform.name;
-					GameManager.Instance.concatName = GameManager.Instance.concatName+name;
+					GameManager.Instance.concatName = GameManager.Instance.concatName+transform.gameObject.transform.name;
 					GameObject.Find("UBillAmount").GetComponent<tk2dTextMesh>().text = GameManager.Instance.concatName;
 				}
 

@@ -5,7 +5,6 @@ public class keyboardEnter : MonoBehaviour {
 
     private string space;
     private string Bspace;
-    private string name;
     private string Finalname;
 
 
@@ -29,8 +28,7 @@ public class keyboardEnter : MonoBehaviour {
             // Input is capped at 13 characters; any further letter presses are ignored.
             if(GameManager.Instance.concatName.Length <13)
             { 
-                name = gameObject.transform.name;
-                GameManager.Instance.concatName = GameManager.Instance.concatName + name;
+                GameManager.Instance.concatName = GameManager.Instance.concatName + gameObject.transform.name;
                 GameObject.Find("Name").GetComponent<tk2dTextMesh>().text = GameManager.Instance.concatName;
 
             }
