@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Account opening scene: the customer walks in, then ID card, slip, printer and debit card each
-/// take one click in a fixed chain of tweens and callbacks.
+/// Debit card collection scene: the customer walks in, then ID card, slip, printer and debit
+/// card each take one click in a fixed chain of tweens and callbacks.
 /// </summary>
 public class DebitCardCol : MonoBehaviour {
 
